@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.ServiceModel;
-using WcfServiceLibrary.Filesystem;
+using System.Configuration;
 
 namespace WcfServiceLibrary.Services {
 	public partial class CloudService : IService, IService_TRANS {
@@ -42,7 +42,7 @@ namespace WcfServiceLibrary.Services {
 		private WcfServiceLibrary.Cloud.Config config;
 		
 		public static string ServiceUrl {
-			get { return "https://storage-api.example/Services/v1/Api.svc"; } 
+			get { return ConfigurationManager.AppSettings["CloudServiceUrl"] ?? "https://storage-api.example/Services/v1/Api.svc"; } 
 		}
 
 		/// <summary>
@@ -133,7 +133,7 @@ namespace WcfServiceLibrary.Services {
 				Id = item.Id,
 				DisplayName = item.Name,
 				Type = item.Folder != null ? ItemType.Folder : ItemType.File,
-				FileType = item.Image != null ? FileType.Image : FileType.Unknown,
+				FileType = item.Image != null ? FileType.Bitmap : FileType.Unknown,
 				Version = (ulong)item.Changed.Ticks,
 				Size = (ulong)(item.Folder != null ? item.Folder.Count : item.Size),
 				CreateTime = item.Created,
