@@ -36,7 +36,11 @@ namespace WcfServiceLibrary
 
         public Object GetInstance(InstanceContext instanceContext)
         {
-            return new WcfApiService();
+            WcfApiService instance = new WcfApiService();
+            // Mono does not call ReleaseInstance when a session ends: it closes the session's
+            // InstanceContext, which releases the instance here.
+            instanceContext.Closed += (sender, e) => ReleaseInstance(instanceContext, instance);
+            return instance;
         }
 
         public Object GetInstance(InstanceContext instanceContext, Message message)
