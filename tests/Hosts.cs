@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Hosts WcfApiService and TestService in this process, as Program does, once for all tests.
+    /// Hosts the Cloud stand-in, WcfApiService and TestService in this process, as the programs do, once for all tests.
     /// </summary>
     public static class Hosts
     {
@@ -21,6 +21,7 @@ namespace Tests
 
         private static Object Start()
         {
+            new CloudApi.CloudServer(ConfigurationManager.AppSettings["CloudServiceUrl"], ConfigurationManager.AppSettings["CloudApiHttpPrefix"]).Open();
             Program.CreateApiHost(ApiAddress).Open();
             Program.CreateTestHost(TestAddress).Open();
             return new Object();
