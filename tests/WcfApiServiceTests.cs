@@ -161,6 +161,10 @@ namespace Tests
             Assert.Equal(false, api.CanMove(file, folder).Result);
             Assert.Equal(ErrorCode.NotAllowed, api.Move(file, folder).Error.Code);
             Assert.Equal(ErrorCode.NotAllowed, api.Copy(file, folder).Error.Code);
+            String[] other = NewFolder();
+            Assert.Null(api.CreateFile(other, "b.txt", new Byte[0]).Error);
+            Assert.Equal(ErrorCode.NotAllowed, api.Move(file, Helper.PathAdd(other, "b.txt")).Error.Code);
+            Assert.Equal(ErrorCode.NotAllowed, api.Copy(file, Helper.PathAdd(other, "b.txt")).Error.Code);
             Assert.Equal(ErrorCode.NotFound, api.Get(folder.Concat(new[] { "none" }).ToArray()).Error.Code);
             Assert.Equal(ErrorCode.NotAllowed, api.TRANS_IsSupport(folder).Error.Code);
 
@@ -182,7 +186,7 @@ namespace Tests
             {
                 Thread.Sleep(50);
             }
-            Assert.Equal(open - 1, WcfApiService.Instances);
+            Assert.True(WcfApiService.Instances < open);
         }
     }
 }

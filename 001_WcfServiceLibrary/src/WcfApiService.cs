@@ -891,7 +891,7 @@ namespace WcfServiceLibrary
                 {
                     Changes.Add((String[])result.Result, ItemType.File, ChangeType.Create);
                 }
-                return OnResponse(Response<Object>.OK);
+                return result.Error == null ? OnResponse(Response<Object>.OK) : result;
             }
             catch (Exception ex)
             {
@@ -917,7 +917,7 @@ namespace WcfServiceLibrary
                     Changes.Add(src, ItemType.File, ChangeType.Delete);
                     Changes.Add((String[])result.Result, ItemType.File, ChangeType.Create);
                 }
-                return OnResponse(Response<Object>.OK);
+                return result.Error == null ? OnResponse(Response<Object>.OK) : result;
             }
             catch (Exception ex)
             {
