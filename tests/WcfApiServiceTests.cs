@@ -129,6 +129,29 @@ namespace Tests
         }
 
         [Fact]
+        public void SortingReordersAFolder()
+        {
+            Int64 start = DateTime.Now.Ticks;
+            String[] folder = NewFolder();
+            foreach (String name in new[] { "b", "a", "c" })
+            {
+                Assert.Null(api.CreateFile(folder, name, new Byte[0]).Error);
+            }
+            Assert.Equal(new[] { "Name", "ModifyTime" }, api.Get(folder).Result.AllowedOperations.SortKeys.Select(x => x.Key));
+            Assert.Equal(new[] { "a", "b", "c" }, api.Enum(folder, ItemType.All).Result.Select(x => x.Id));
+
+            Assert.Null(api.SortByKey(folder, "Name", true).Error);
+            var sorted = api.Enum(folder, ItemType.All).Result;
+            Assert.Equal(new[] { "c", "b", "a" }, sorted.Select(x => x.Id));
+            Assert.Equal(new UInt32[] { 0, 1, 2 }, sorted.Select(x => x.Index));
+            Assert.Contains(api.GetChanges(folder, start, ItemType.All), x => x.ChangeType == ChangeType.Sort && x.Path.SequenceEqual(folder));
+
+            Assert.Null(api.SortCustom(folder, new[] { "a", "c", "b" }).Error);
+            Assert.Equal(new[] { "a", "c", "b" }, api.Enum(folder, ItemType.All).Result.Select(x => x.Id));
+            Assert.Equal(ErrorCode.NotAllowed, api.SortByKey(folder, "Colour", false).Error.Code);
+        }
+
+        [Fact]
         public void ServiceIconAndTestService()
         {
             String icon = api.Get(new[] { "cloud" }).Result.Icons.Single().Id;

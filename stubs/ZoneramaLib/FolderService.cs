@@ -2,6 +2,8 @@
 // can't be had here: each keeps its items as files and folders under one folder of its own,
 // below the folder named by the appSetting ZoneramaLibRoot (the temp folder by default).
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -13,6 +15,15 @@ namespace ZoneramaLib
     {
         protected readonly String RootFolder;
         protected readonly String ServiceId;
+
+        private static readonly String[] SortKeyNames = { "Name", "ModifyTime" };
+
+        /// <summary>
+        /// Each folder's order, by its local path, for every session while the back end runs; it
+        /// reorders the children listed by name.
+        /// </summary>
+        private static readonly ConcurrentDictionary<String, Func<IEnumerable<FileSystemInfo>, IEnumerable<FileSystemInfo>>> Orders =
+            new ConcurrentDictionary<String, Func<IEnumerable<FileSystemInfo>, IEnumerable<FileSystemInfo>>>();
 
         protected FolderService(String serviceId)
         {
@@ -52,7 +63,8 @@ namespace ZoneramaLib
                     UpdateStream = !folder,
                     CreateFolder = folder ? Rule(null) : null,
                     CreateFile = folder ? Rule(null) : null,
-                    Rename = Rule(info.Name)
+                    Rename = Rule(info.Name),
+                    SortKeys = folder ? SortKeyNames.Select(a => new SortKey() { Key = a }).ToArray() : null
                 }
             };
         }
@@ -93,9 +105,15 @@ namespace ZoneramaLib
             {
                 return Response.NotFound;
             }
+            IEnumerable<FileSystemInfo> children = folder.GetFileSystemInfos().OrderBy(a => a.Name);
+            Func<IEnumerable<FileSystemInfo>, IEnumerable<FileSystemInfo>> order;
+            if (Orders.TryGetValue(ToLocal(path), out order))
+            {
+                children = order(children);
+            }
             return new Response<Item[]>()
             {
-                Result = folder.GetFileSystemInfos().OrderBy(a => a.Name).Select(ToItem).Where(a => (a.Type & filter) != 0).ToArray()
+                Result = children.Select(ToItem).Where(a => (a.Type & filter) != 0).ToArray()
             };
         }
 
@@ -252,9 +270,29 @@ namespace ZoneramaLib
             }
         }
 
-        public Response SortCustom(String[] path, String[] id) { return Response.NotAllowed; }
+        /// <summary>
+        /// The ids first, in their order, then the other children by name.
+        /// </summary>
+        public Response SortCustom(String[] path, String[] id)
+        {
+            if (!(Find(path) is DirectoryInfo))
+            {
+                return Response.NotAllowed;
+            }
+            Orders[ToLocal(path)] = children => children.OrderBy(a => { Int32 i = Array.IndexOf(id, a.Name); return i < 0 ? id.Length : i; });
+            return Response.OK;
+        }
 
-        public Response SortByKey(String[] path, String key, Boolean descOrNewToBegin) { return Response.NotAllowed; }
+        public Response SortByKey(String[] path, String key, Boolean descOrNewToBegin)
+        {
+            if (!(Find(path) is DirectoryInfo) || !SortKeyNames.Contains(key))
+            {
+                return Response.NotAllowed;
+            }
+            Func<FileSystemInfo, Object> by = key == "Name" ? (Func<FileSystemInfo, Object>)(a => a.Name) : a => a.LastWriteTime;
+            Orders[ToLocal(path)] = children => descOrNewToBegin ? children.OrderByDescending(by) : children.OrderBy(by);
+            return Response.OK;
+        }
 
         public Response<Stream> GetImage(String[] path, Int32 width, Int32 height) { return Response.NotAllowed; }
 
