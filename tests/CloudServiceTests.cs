@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using System.Text;
 using WcfServiceLibrary;
 using Xunit;
@@ -10,7 +11,7 @@ namespace Tests
     /// <summary>
     /// CloudService's jobs through a real net.tcp session to WcfApiService, on the Cloud stand-in.
     /// </summary>
-    public class CloudServiceTests
+    public class CloudServiceTests : IDisposable
     {
         private readonly IWcfApiService api = Hosts.Connect();
         private readonly String[] account;
@@ -20,6 +21,11 @@ namespace Tests
             var root = api.Enum(new[] { "cloud" }, ItemType.All);
             Assert.Null(root.Error);
             account = new[] { "cloud", root.Result.Single().Id };
+        }
+
+        public void Dispose()
+        {
+            ((IClientChannel)api).Close();
         }
 
         private String[] NewFolder()

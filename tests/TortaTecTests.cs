@@ -11,13 +11,18 @@ namespace Tests
     /// <summary>
     /// The client library against WcfApiService and the Cloud stand-in hosted in this process.
     /// </summary>
-    public class TortaTecTests
+    public class TortaTecTests : IDisposable
     {
         private readonly ApiService service = new ApiService(Hosts.ApiAddress);
 
         public TortaTecTests()
         {
             Assert.Null(service.Api.SetAccessToken("token").Error);
+        }
+
+        public void Dispose()
+        {
+            ((IClientChannel)service.Api).Close();
         }
 
         private String[] NewFolder(String[] parent)

@@ -12,9 +12,17 @@ namespace Tests
     /// <summary>
     /// WcfApiService through a real net.tcp session, on the ZoneramaLib stand-ins.
     /// </summary>
-    public class WcfApiServiceTests
+    public class WcfApiServiceTests : IDisposable
     {
         private readonly IWcfApiService api = Hosts.Connect();
+
+        /// <summary>
+        /// Mono's host accepts at most ten open sessions: each test closes its own.
+        /// </summary>
+        public void Dispose()
+        {
+            ((IClientChannel)api).Close();
+        }
 
         private String[] NewFolder(String service = "zonerama")
         {
@@ -197,6 +205,7 @@ namespace Tests
                 Assert.Equal(ErrorCode.SharingViolation, api.File_CreateFile(folder, "locked.txt", local).Error.Code);
                 Assert.Equal(ErrorCode.SharingViolation, api.File_UpdateFileStream(file, local, null).Error.Code);
             }
+            ((IClientChannel)anonymous).Close();
         }
 
         [Fact]
