@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using WcfServiceLibrary;
 using Xunit;
 
@@ -29,13 +30,42 @@ namespace Tests
 
         public static IWcfApiService Connect(String token = "token")
         {
-            var factory = new ChannelFactory<IWcfApiService>(Program.CreateBinding(), ApiAddress);
-            IWcfApiService api = factory.CreateChannel();
+            IWcfApiService api = Open(() => new ChannelFactory<IWcfApiService>(Program.CreateBinding(), ApiAddress).CreateChannel(), a => a);
             if (token != null)
             {
                 Assert.Null(api.SetAccessToken(token).Error);
             }
             return api;
+        }
+
+        /// <summary>
+        /// Opens a new session. Mono's net.tcp listener now and then loses a connection it has
+        /// accepted: the client then waits for ever, or is reset once the lost socket is collected.
+        /// Such an open is aborted (which disposes its factory too) and tried again on a new
+        /// channel from a new factory.
+        /// </summary>
+        public static T Open<T>(Func<T> create, Func<T, Object> channel)
+        {
+            for (Int32 attempt = 1; ; attempt++)
+            {
+                T created = create();
+                IClientChannel client = (IClientChannel)channel(created);
+                try
+                {
+                    if (Task.Run(() => client.Open()).Wait(TimeSpan.FromSeconds(10)))
+                    {
+                        return created;
+                    }
+                }
+                catch (AggregateException) when (attempt < 3)
+                {
+                }
+                client.Abort();
+                if (attempt == 3)
+                {
+                    throw new TimeoutException("No session opened.");
+                }
+            }
         }
 
         public static String NewFolderName()

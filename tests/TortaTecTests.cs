@@ -13,7 +13,7 @@ namespace Tests
     /// </summary>
     public class TortaTecTests : IDisposable
     {
-        private readonly ApiService service = new ApiService(Hosts.ApiAddress);
+        private readonly ApiService service = Hosts.Open(() => new ApiService(Hosts.ApiAddress), a => a.Api);
 
         public TortaTecTests()
         {
@@ -114,7 +114,7 @@ namespace Tests
         [Fact]
         public void TestServiceClientCalls()
         {
-            var client = new TestServiceClient(ApiService.CreateBinding(), new EndpointAddress(Hosts.TestAddress));
+            var client = Hosts.Open(() => new TestServiceClient(ApiService.CreateBinding(), new EndpointAddress(Hosts.TestAddress)), a => a.InnerChannel);
             Assert.Equal("You entered: 7", client.GetData(7));
             Assert.Equal("aSuffix", client.GetDataUsingDataContract(new CompositeType() { BoolValue = true, StringValue = "a" }).StringValue);
             Assert.Equal(9, client.Add(4, 5));

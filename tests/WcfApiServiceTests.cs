@@ -166,12 +166,11 @@ namespace Tests
             Byte[] png = api.GetIconStream(icon).Result;
             Assert.Equal(new Byte[] { 0x89, (Byte)'P', (Byte)'N', (Byte)'G' }, png.Take(4));
 
-            var factory = new ChannelFactory<ITestService>(Program.CreateBinding(), Hosts.TestAddress);
-            ITestService test = factory.CreateChannel();
+            ITestService test = Hosts.Open(() => new ChannelFactory<ITestService>(Program.CreateBinding(), Hosts.TestAddress).CreateChannel(), a => a);
             Assert.Equal("You entered: 5", test.GetData(5));
             Assert.Equal("xSuffix", test.GetDataUsingDataContract(new CompositeType() { BoolValue = true, StringValue = "x" }).StringValue);
             Assert.Equal(5, test.Add(2, 3));
-            factory.Close();
+            ((IClientChannel)test).Close();
         }
 
         [Fact]
