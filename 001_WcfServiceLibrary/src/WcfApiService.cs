@@ -969,7 +969,7 @@ namespace WcfServiceLibrary
 
                         Helper.Lock(icons, () =>
                         {
-                            icons.Add(id, bytes);
+                            icons[id] = bytes;
                         });
                     }
                 }

@@ -55,17 +55,19 @@ namespace WcfServiceLibrary.Services {
 			this.culture = culture;
 			this.token = accessToken;
 			api = new WcfServiceLibrary.Cloud.ApiClient(GetBinding(ServiceUrl), new EndpointAddress(ServiceUrl));
-			{
+			try {
 				var response = api.GetConfig(accessToken);
 				if (response.Error != null) {
 					throw new ResponseException(ToErrorResponse(response.Error.Message));
 				}
 				config = response.Object;
+			} finally {
+				api.Abort();
 			}
-			// This replaces the bootstrap client, so GetAccount and all later calls go to the
-			// endpoint named in the config.
+			// This replaces the bootstrap client, released above, so GetAccount and all later
+			// calls go to the endpoint named in the config.
 			api = new WcfServiceLibrary.Cloud.ApiClient(GetBinding(config.ServiceUrl), new EndpointAddress(config.ServiceUrl));
-			{
+			try {
 				var response = api.GetAccount(accessToken);
 				if (response.Error != null) {
 					throw new ResponseException(ToErrorResponse(response.Error.Message));
@@ -73,6 +75,9 @@ namespace WcfServiceLibrary.Services {
 				// The account's root folder id serves as the account id. CheckPath requires it as
 				// the first segment of every non-root path.
 				accountId = response.Object.Root.Id;
+			} catch {
+				api.Abort();
+				throw;
 			}
 		}
 		
@@ -196,6 +201,11 @@ namespace WcfServiceLibrary.Services {
 		
 		public Response<Item> Get(string[] path) {
 			CheckPath(path);
+			
+			// The root has no remote item: the back end answers for it.
+			if (IsRoot(path)) {
+				return Response<object>.NotAllowed;
+			}
 			
 			// Only the last segment is sent. The remote service addresses items by id, so the rest
 			// of the path serves only the account check.
@@ -341,9 +351,9 @@ namespace WcfServiceLibrary.Services {
 				return Response<object>.NotAllowed;
 			}
 			
-			// The name selects which stream of the file to return. It is inserted into the URL as
-			// given.
-			string url = string.Format("{0}&id={1}&name={2}", config.StreamUrl, item.Id, name);
+			// The name selects which stream of the file to return. It is escaped for the query
+			// string.
+			string url = string.Format("{0}&id={1}&name={2}", config.StreamUrl, item.Id, Uri.EscapeDataString(name ?? ""));
 			return new Response<Stream> {
 				Result = Helper.OpenStreamUrl(url, null)
 			};
