@@ -103,8 +103,15 @@ namespace TortaTec
             {
                 // The second attempt passes false, so a repeated TryItAgain is returned as an
                 // error response instead of being thrown again.
-                return ToResponse(Service.Api.TRANS_CreateFile(path, name,
-                    pipeName), false);
+                try
+                {
+                    return ToResponse(Service.Api.TRANS_CreateFile(path, name,
+                        pipeName), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
@@ -132,7 +139,14 @@ namespace TortaTec
             }
             catch (TryItAgainException)
             {
-                return ToResponse(Service.Api.TRANS_UpdateFile(path), false);
+                try
+                {
+                    return ToResponse(Service.Api.TRANS_UpdateFile(path), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
@@ -154,7 +168,14 @@ namespace TortaTec
             }
             catch (TryItAgainException)
             {
-                return Service.ToResponse(Service.Api.TRANS_Commit(Path), false);
+                try
+                {
+                    return Service.ToResponse(Service.Api.TRANS_Commit(Path), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
@@ -173,7 +194,14 @@ namespace TortaTec
             }
             catch (TryItAgainException)
             {
-                return Service.ToResponse(Service.Api.TRANS_Rollback(Path), false);
+                try
+                {
+                    return Service.ToResponse(Service.Api.TRANS_Rollback(Path), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
@@ -195,9 +223,16 @@ namespace TortaTec
             }
             catch (TryItAgainException)
             {
-                return Service.ToResponse(TransMode
-                    ? Service.Api.TRANS_UpdateImage(Path, pipeName)
-                    : Service.Api.Pipe_UpdateImage(Path, pipeName), false);
+                try
+                {
+                    return Service.ToResponse(TransMode
+                        ? Service.Api.TRANS_UpdateImage(Path, pipeName)
+                        : Service.Api.Pipe_UpdateImage(Path, pipeName), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
@@ -214,9 +249,16 @@ namespace TortaTec
             }
             catch (TryItAgainException)
             {
-                return Service.ToResponse(TransMode
-                    ? Service.Api.TRANS_UpdateFileStream(Path, pipeName, streamName)
-                      : Service.Api.Pipe_UpdateFileStream(Path, pipeName, streamName), false);
+                try
+                {
+                    return Service.ToResponse(TransMode
+                        ? Service.Api.TRANS_UpdateFileStream(Path, pipeName, streamName)
+                          : Service.Api.Pipe_UpdateFileStream(Path, pipeName, streamName), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
@@ -234,9 +276,16 @@ namespace TortaTec
             }
             catch (TryItAgainException)
             {
-                return Service.ToResponse(
-                    TransMode ? Service.Api.TRANS_DeleteAltStream(Path, name)
-                    : Service.Api.DeleteAltStream(Path, name), false);
+                try
+                {
+                    return Service.ToResponse(
+                        TransMode ? Service.Api.TRANS_DeleteAltStream(Path, name)
+                        : Service.Api.DeleteAltStream(Path, name), false);
+                }
+                catch (Exception e)
+                {
+                    return Service.OnError(e);
+                }
             }
             catch (Exception e)
             {
