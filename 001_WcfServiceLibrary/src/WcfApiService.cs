@@ -59,7 +59,7 @@ namespace WcfServiceLibrary
         // логирование
         private Logger Log = new Logger();
         // дбаговый тайминг
-        private Stopwatch wath = new Stopwatch();
+        private Stopwatch watch = new Stopwatch();
         // строка ексекутинга
         private String executingLog = "";
 
@@ -70,8 +70,7 @@ namespace WcfServiceLibrary
 
         public Change[] GetChanges(String[] path, Int64 time, ItemType filter)
         {
-            Change[] result = Changes.GetChanges(path, time, filter);
-            return result;
+            return Changes.GetChanges(path, time, filter);
         }
 
         private IService GetService(String[] path)
@@ -195,15 +194,15 @@ namespace WcfServiceLibrary
 
             executingLog = log;
             Log.Write(log);
-            wath.Restart();
+            watch.Restart();
         }
 
         private void OnExecuted(String log)
         {
-            wath.Stop();
-            Log.Write(executingLog + " => " + log + String.Format(" Elapsed: {0}ms", wath.ElapsedMilliseconds));
+            watch.Stop();
+            Log.Write(executingLog + " => " + log + String.Format(" Elapsed: {0}ms", watch.ElapsedMilliseconds));
 
-            if (wath.ElapsedMilliseconds > 3000)
+            if (watch.ElapsedMilliseconds > 3000)
             {
                 Log.Write("!!!!!!!!!!!!!!!!!!!! TIMEOUT !!!!!!!!!!!!!!!!!!!!!!!");
             }
@@ -261,7 +260,7 @@ namespace WcfServiceLibrary
             };
 
             this.culture = culture;
-            return OnResponse((Response<Object>)Response<Object>.OK);
+            return OnResponse(Response<Object>.OK);
         }
 
         public Response SetAccessToken(String token)
@@ -278,7 +277,7 @@ namespace WcfServiceLibrary
                     zaid = QuaretixAccount.GetZAID(token);
                 }
 
-                result = OnResponse((Response<Object>)Response<Object>.OK);
+                result = OnResponse(Response<Object>.OK);
             }
             catch (Exception ex)
             {
@@ -289,14 +288,14 @@ namespace WcfServiceLibrary
 
         public void RefreshAuthorization()
         {
-            OnExecuting(String.Format("RefreshAuthorization()"));
+            OnExecuting("RefreshAuthorization()");
 
             Helper.Lock(Authorizations, () =>
             {
                 Authorizations[zaid] = DateTime.Now;
             });
 
-            OnExecuted(String.Format("=OK()"));
+            OnExecuted("=OK()");
         }
 
         #region API
@@ -369,9 +368,10 @@ namespace WcfServiceLibrary
                 Item[] cached = Cache.Enum(path);
                 if (cached != null)
                 {
-                    Response<Item[]> r = new Response<Item[]>();
-                    r.Result = cached.Where(a => (a.Type & filter) > 0).ToArray();
-                    return (Response<Item[]>)OnResponse(r);
+                    return (Response<Item[]>)OnResponse(new Response<Item[]>()
+                    {
+                        Result = cached.Where(a => (a.Type & filter) > 0).ToArray()
+                    });
                 }
 
 
@@ -430,7 +430,7 @@ namespace WcfServiceLibrary
         {
             OnExecuting(String.Format("RemoveFromCache({0})", Helper.FormatPath(path)));
             Cache.Remove(path);
-            OnExecuted(String.Format("=OK()"));
+            OnExecuted("=OK()");
         }
 
         public Response<Item> CreateFolder(String[] path, String name)
@@ -486,7 +486,7 @@ namespace WcfServiceLibrary
                 {
                     return OnResponse(itemQuery);
                 }
-                ItemType wasType = ((Item)itemQuery.Result).Type;
+                ItemType wasType = itemQuery.Result.Type;
 
                 Response result = GetService(path).Delete(Helper.PathForService(path));
                 if (result.Error == null)
@@ -551,7 +551,7 @@ namespace WcfServiceLibrary
                 {
                     return OnResponse(itemQuery);
                 }
-                ItemType wasType = ((Item)itemQuery.Result).Type;
+                ItemType wasType = itemQuery.Result.Type;
 
                 Response result = GetService(path).Rename(Helper.PathForService(path), name);
                 if (result.Error == null)
@@ -1128,8 +1128,7 @@ namespace WcfServiceLibrary
                     Change[] moved = TRANS_Changes.GetChanges(path, 0, ItemType.All);
                     for (Int32 i = 0; i < moved.Length; i++)
                     {
-                        Change change = moved[i];
-                        Changes.Add(change);
+                        Changes.Add(moved[i]);
                     }
                     TRANS_Changes.Remove(path);
                 }

@@ -444,10 +444,9 @@ namespace WcfServiceLibrary.Services {
 			if (response.Error != null) {
 				return ToErrorResponse(response.Error.Message);
 			}
-			var it = ToItem(response.Object);
 			return new Response<ItemAndPath>() {
 				Result = new ItemAndPath() { 
-					Item = it,
+					Item = ToItem(response.Object),
 					Path = Helper.PathAdd(path, response.Object.Id)
 				}
 			};
