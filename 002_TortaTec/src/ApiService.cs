@@ -113,17 +113,17 @@ namespace TortaTec
             return a != null ? new Error() { Code = (ErrorCode)a.Code, Message = a.Message } : null;
         }
 
-        private static void CheckTryItAgain(WcfService.Error error, bool throwTryItAgaing)
+        private static void CheckTryItAgain(WcfService.Error error, bool throwTryItAgain)
         {
-            if (throwTryItAgaing && error != null && error.Code == WcfService.ErrorCode.TryItAgain)
+            if (throwTryItAgain && error != null && error.Code == WcfService.ErrorCode.TryItAgain)
             {
                 throw new TryItAgainException();
             }
         }
 
-        public Response ToResponse(WcfService.ResponseOfItem3lbZ_Slvs a, bool throwTryItAgaing = true)
+        public Response ToResponse(WcfService.ResponseOfItem3lbZ_Slvs a, bool throwTryItAgain = true)
         {
-            CheckTryItAgain(a.Error, throwTryItAgaing);
+            CheckTryItAgain(a.Error, throwTryItAgain);
             return new Response()
             {
                 Timestamp = a.Timestamp,
@@ -134,9 +134,9 @@ namespace TortaTec
             };
         }
 
-        public Response ToResponse(WcfService.Response a, bool throwTryItAgaing = true)
+        public Response ToResponse(WcfService.Response a, bool throwTryItAgain = true)
         {
-            CheckTryItAgain(a.Error, throwTryItAgaing);
+            CheckTryItAgain(a.Error, throwTryItAgain);
             return new Response()
             {
                 Timestamp = a.Timestamp,

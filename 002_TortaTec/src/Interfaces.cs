@@ -34,7 +34,7 @@ namespace TortaTec
     {
         bool TransMode { get; }
         IItem Item { get; }
-        Response ToResponse(WcfService.ResponseOfItemAndPath3lbZ_Slvs a, bool throwTryItAgaing = true);
+        Response ToResponse(WcfService.ResponseOfItemAndPath3lbZ_Slvs a, bool throwTryItAgain = true);
         Response CreateFile(string[] path, string name, string pipeName);
         Response UpdateFile(string[] path);
         Response Commit();

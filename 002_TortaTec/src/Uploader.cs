@@ -35,14 +35,14 @@ namespace TortaTec
 
         /// <summary>
         /// When the reply has a result, this stores its Path and Item for later calls, even if the
-        /// reply also carries an error. With throwTryItAgaing true, a TryItAgain code throws so the
+        /// reply also carries an error. With throwTryItAgain true, a TryItAgain code throws so the
         /// caller can repeat the request once. With false, the code comes back as an ordinary
         /// error.
         /// </summary>
         public Response ToResponse(WcfService.ResponseOfItemAndPath3lbZ_Slvs a,
-            bool throwTryItAgaing = true)
+            bool throwTryItAgain = true)
         {
-            if (throwTryItAgaing && a.Error != null &&
+            if (throwTryItAgain && a.Error != null &&
                 a.Error.Code == WcfService.ErrorCode.TryItAgain)
             {
                 throw new TryItAgainException();
